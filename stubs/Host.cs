@@ -54,6 +54,8 @@ namespace UnityEngine
             frames++;
             if (nextScene != null)
             {
+                // A tap that loaded the scene was made on the old one.
+                Input.mouseDown = false;
                 live.Clear();
                 invokes.Clear();
                 started.Clear();
