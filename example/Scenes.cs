@@ -24,7 +24,7 @@ public static class Scenes
     {
         Image logo = Picture("Logo", null, 0.5f, 0.8f, "logo");
 
-        Button settingsButton = Press("SettingsButton", null, 0.9f, 0.07f, "settings");
+        Button settingsButton = Press("SettingsButton", null, 8f / 9f, 1f / 16f, "settings");
         Settings settings = settingsButton.gameObject.AddComponent<Settings>();
         settings.mutes = new[] { Named<Sprite>("mute off"), Named<Sprite>("mute on"), Named<Sprite>("unmute off"), Named<Sprite>("unmute on") };
         settingsButton.onClick = settings.Options;
@@ -40,7 +40,7 @@ public static class Scenes
         Press("MuteButton", settingPanel, 0.5f, 0.6f, "mute", false).onClick = settings.Mute;
         Press("UnmuteButton", settingPanel, 0.8f, 0.6f, "unmute", false).onClick = settings.Unmute;
 
-        Button htpButton = Press("HowToPlayButton", null, 0.1f, 0.07f, "how to play");
+        Button htpButton = Press("HowToPlayButton", null, 1f / 9f, 1f / 16f, "how to play");
         HowToPlay howToPlay = htpButton.gameObject.AddComponent<HowToPlay>();
         htpButton.onClick = howToPlay.Instructions;
         Transform htpPanel = Picture("HowToPlayPanel", htpButton.transform, 0.5f, 0.5f, "panel", false).transform;
@@ -112,7 +112,7 @@ public static class Scenes
             Picture(holeNames[i].Replace("Hole", "Life"), lives.transform, 0.8f, 0.97f, shapes[i] + " life");
         }
 
-        Button pauseButton = Press("PauseButton", null, 0.05f, 0.97f, "pause");
+        Button pauseButton = Press("PauseButton", null, 1f / 18f, 31f / 32f, "pause");
         PauseGame pauseGame = pauseButton.gameObject.AddComponent<PauseGame>();
         pauseButton.onClick = pauseGame.Pause;
         // The panel's buttons sit between the board and the holes, where a tap hits no collider, once
