@@ -80,16 +80,12 @@ namespace UnityEngine
         public Vector3 size = new Vector3(1, 1, 1);
     }
 
+    /// <summary>
+    /// A ray from the camera along z.
+    /// </summary>
     public struct Ray
     {
         public Vector3 origin;
-        public Vector3 direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction;
-        }
     }
 
     public struct RaycastHit
@@ -147,7 +143,7 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 position)
         {
             Vector3 world = new Vector3((position.x - Screen.width / 2f) * unitsPerPixel, (position.y - Screen.height / 2f) * unitsPerPixel, 0);
-            return new Ray(transform.position + world, new Vector3(0, 0, 1));
+            return new Ray { origin = transform.position + world };
         }
 
         public Vector3 WorldToScreenPoint(Vector3 position)
