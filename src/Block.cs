@@ -9,8 +9,8 @@ public class Block : MonoBehaviour
     public ShapeArt shapeArt;
     public ShapeColor shapeColor;
     private int spriteNum;
-    // Start is called before the first frame update
-    void Start()
+    // Awake is called as the block is instantiated, so its creator reads its shape and colour at once
+    void Awake()
     {
         ChangeSprite();
     }

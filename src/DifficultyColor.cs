@@ -134,6 +134,8 @@ public class DifficultyColor : MonoBehaviour
         pause = !pause;
         if (!pause)
         {
+            // A tick still pending from before a short pause is dropped, so only one chain runs.
+            CancelInvoke("countSeconds");
             Invoke("countSeconds", 0.1f);
         }
     }

@@ -168,7 +168,10 @@ public class DifficultyTime : MonoBehaviour
         pause = !pause;
         if (!pause)
         {
-            // Resumes whichever chain was active when the pause began.
+            // Resumes whichever chain was active when the pause began; a tick still pending from
+            // before a short pause is dropped, so only one chain runs.
+            CancelInvoke("CountSeconds");
+            CancelInvoke("Counter");
             if(seconds > 3.0f)
             {
                 Invoke("CountSeconds", 0.1f);

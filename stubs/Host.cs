@@ -49,6 +49,11 @@ namespace UnityEngine
             invokes.Add((time + seconds, invokeCount++, script, method));
         }
 
+        internal static void Cancel(MonoBehaviour script, string method)
+        {
+            invokes.RemoveAll(invoke => invoke.script == script && invoke.method == method);
+        }
+
         public static void Frame()
         {
             frames++;

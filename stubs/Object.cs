@@ -39,6 +39,11 @@ namespace UnityEngine
             GameObject copy = original.Copy(parent);
             copy.name = original.name + "(Clone)";
             copy.transform.position = position;
+            // Awake runs while the copy is made, before the caller gets it.
+            foreach (MonoBehaviour script in copy.GetComponentsInChildren<MonoBehaviour>())
+            {
+                script.Call("Awake");
+            }
             return copy;
         }
 
@@ -188,6 +193,11 @@ namespace UnityEngine
         public void Invoke(string methodName, float time)
         {
             Host.Schedule(this, methodName, time);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Host.Cancel(this, methodName);
         }
 
         internal void Call(string methodName)

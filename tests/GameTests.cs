@@ -41,6 +41,32 @@ public class GameTests : Play
     }
 
     [Fact]
+    public void TheCheckAfterAPointSeesTheNewBlock()
+    {
+        Load("Game");
+        BlockSpawner spawner = Object.FindObjectOfType<BlockSpawner>();
+        Block prefab = spawner.blockPrefab.GetComponent<Block>();
+        Hole target = Object.FindObjectsOfType<Hole>().First(hole => hole.shapeArt != prefab.shapeArt);
+        // Only the scored pair fits, and a block with the prefab's shape and colour would fit too.
+        foreach (Hole hole in Object.FindObjectsOfType<Hole>())
+        {
+            hole.shapeColor = prefab.shapeColor;
+        }
+        foreach (Block block in Object.FindObjectsOfType<Block>())
+        {
+            block.shapeArt = prefab.shapeArt;
+            block.shapeColor = prefab.shapeColor + 1;
+        }
+        spawner.block.GetComponent<Block>().shapeArt = target.shapeArt;
+        spawner.block.GetComponent<Block>().shapeColor = target.shapeColor;
+        Host.Tap(spawner.name);
+        Host.Tap(target.name);
+        Host.Frame();
+        Assert.Equal(1, Score);
+        Assert.NotNull(Pair(true).block);
+    }
+
+    [Fact]
     public void AMatchScoresReplacesTheBlockAndRestartsTheMoveTimer()
     {
         Load("Game");
@@ -144,6 +170,13 @@ public class GameTests : Play
         Host.Tap("ResumeButton");
         Move(true);
         Assert.Equal(2, Score);
+        // A pause shorter than one tick leaves one tick chain running in each timer.
+        Host.Tap("PauseButton");
+        Host.Tap("ResumeButton");
+        Host.Wait(25);
+        Assert.Equal(4, Lives);
+        SecondsToNewColours();
+        Assert.InRange(SecondsToNewColours(), 19.9f, 20.3f);
         Host.Tap("PauseButton");
         Host.Tap("QuitButton");
         Assert.Equal("Start", Scene);
@@ -161,6 +194,11 @@ public class GameTests : Play
         Assert.Equal("2", TextOf("Countdown"));
         Host.Wait(2.1f);
         Assert.Equal(3, Lives);
+        Host.Wait(37.5f);
+        Host.Tap("PauseButton");
+        Host.Tap("ResumeButton");
+        Host.Wait(1.5f);
+        Assert.Equal("1", TextOf("Countdown"));
     }
 
     [Fact]
